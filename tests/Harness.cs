@@ -43,6 +43,25 @@ namespace Tests
 			this.Simulator = new Simulator(this.output);
 		}
 
+		/// <summary>
+		/// The console lines that the action writes.
+		/// </summary>
+		internal static string[] Log(Action action)
+		{
+			StringWriter console = new StringWriter();
+			TextWriter original = Console.Out;
+			Console.SetOut(console);
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Console.SetOut(original);
+			}
+			return console.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+		}
+
 		internal EffectScenario Start(bool disable = false)
 		{
 			this.Scenario = App.Program.Start(this.Folder, this.Simulator, disable);

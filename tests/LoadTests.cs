@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using A;
 using App.Resources;
@@ -15,19 +14,9 @@ namespace Tests
 		public void StartLoadsTheLayoutAndRegistersEveryLamp()
 		{
 			Harness harness = new Harness();
-			StringWriter console = new StringWriter();
-			TextWriter original = Console.Out;
-			Console.SetOut(console);
-			EffectScenario scenario;
-			try
-			{
-				scenario = harness.Start();
-			}
-			finally
-			{
-				Console.SetOut(original);
-			}
-			Assert.Equal(new[] { "s28", "s142", "s143" }, console.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries));
+			EffectScenario scenario = null;
+			string[] log = Harness.Log(() => scenario = harness.Start());
+			Assert.Equal(new[] { "s28", "s142", "s143" }, log);
 			Assert.Equal(31, scenario.m.Count);
 			foreach (string name in Enum.GetNames(typeof(EffectId)).Where((string name) => !name.StartsWith("Effect")))
 			{

@@ -16,22 +16,6 @@ namespace Tests
 			return "{\"kind\": " + kind + ", \"key\": \"" + key + "\", \"name\": \"" + folder + "\", \"folder\": \"" + folder + "\"}";
 		}
 
-		private static string[] Log(Action action)
-		{
-			StringWriter console = new StringWriter();
-			TextWriter original = Console.Out;
-			Console.SetOut(console);
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Console.SetOut(original);
-			}
-			return console.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
-		}
-
 		/// <summary>
 		/// The settings file's path as SyncFiles joins it: folder, the pooled separator, file.
 		/// </summary>
@@ -51,7 +35,7 @@ namespace Tests
 			}
 			string mods = "[" + string.Join(", ", Mod(0, "k1", folders[0]), Mod(1, "k1", folders[1]), Mod(2, "k1", folders[2]), Mod(0, "k1", folders[3]), Mod(1, "k2", folders[4])) + "]";
 			Harness harness = new Harness(mods);
-			string[] log = Log(() => harness.Start());
+			string[] log = Harness.Log(() => harness.Start());
 			string text = new StreamReader(typeof(EffectScenario).Assembly.GetManifestResourceStream("s262k1s263")).ReadToEnd();
 			foreach (string file in Files)
 			{
@@ -63,10 +47,10 @@ namespace Tests
 			Assert.Empty(Directory.GetFileSystemEntries(folders[2]));
 			Assert.Empty(Directory.GetFileSystemEntries(folders[4]));
 			Assert.False(Directory.Exists(folders[3]));
-			log = Log(() => new Harness(mods).Start());
+			log = Harness.Log(() => new Harness(mods).Start());
 			Assert.Equal(22, log.Count((string line) => line.StartsWith("s270")));
 			Assert.Contains("s270s250s271" + folders[1], log);
-			Log(() => new Harness(mods).Start(disable: true));
+			Harness.Log(() => new Harness(mods).Start(disable: true));
 			Assert.Empty(Directory.GetFileSystemEntries(folders[0]));
 			Assert.Empty(Directory.GetFileSystemEntries(folders[1]));
 		}
@@ -77,7 +61,7 @@ namespace Tests
 			string root = Directory.CreateTempSubdirectory("mods").FullName + "/";
 			File.WriteAllText(Target(root, "s255"), "own text");
 			Harness harness = new Harness("[" + Mod(0, "k9", root) + ", " + Mod(0, "k1", root) + "]");
-			Log(() => harness.Start());
+			Harness.Log(() => harness.Start());
 			Assert.Equal("own text", File.ReadAllText(Target(root, "s255")));
 			Assert.Equal(11, Directory.GetFiles(root).Length);
 		}
