@@ -20,7 +20,7 @@ namespace App.Resources
 
 		internal void Refresh()
 		{
-			this.elapsedMs = (double)this.Host.l.Bp.ElapsedMilliseconds;
+			this.elapsedMs = this.Host.l.Bp.ElapsedMilliseconds;
 			this.simTimeMs = this.Host.l.Bi.ej.df * 1000.0;
 			// flickerPhase moves only when 60 ms of stopwatch time have passed, so Flicker output
 			// changes in steps no more than once per 60 ms.
@@ -133,8 +133,7 @@ namespace App.Resources
 
 		internal void AdjustThrottle()
 		{
-			// The cast throws InvalidCastException if Host is not a LightingTarget.
-			this.mountOffset = this.Host.l.A(125.0, 250.0, this.mountSetting, ((LightingTarget)this.Host).G);
+			this.mountOffset = this.Host.l.A(125.0, 250.0, this.mountSetting, this.Host.G);
 			if (this.Host.l.Bi.ej.dR == 4.0)
 			{
 				// The result is rounded to 5 decimals after dividing by 1000. The Bn * 0.8 term
@@ -165,16 +164,15 @@ namespace App.Resources
 
 		private double Flicker(double x, double z, bool steady, float amplitude = 1f)
 		{
-			double result;
 			if (!this.Host.l.A().DI)
 			{
 				// The x and z offsets put lamps at different coordinates out of step. Dividing the
 				// phase by 83π, 45π, 8π and 5π gives periods of about 1638, 888, 158 and 99 ms.
 				// The two fast waves change a lot with each 60 ms phase step.
-				double wave1 = this.Host.l.a(-1.0, 1.0, Math.Sin((this.flickerPhase + (z * 5.9845 + x * 8.0564)) / 83.0 / 3.1415926535897931) * 4.0 * (double)amplitude);
-				double wave2 = this.Host.l.a(-1.0, 1.0, Math.Cos((this.flickerPhase + (z * 2.2816 + x * 5.9845)) / 45.0 / 3.1415926535897931) * 4.0 * (double)amplitude);
-				double wave3 = this.Host.l.a(-1.0, 1.0, Math.Sin((-this.flickerPhase + (z * 1.0564 + x * 3.3545)) / 8.0 / 3.1415926535897931) * 4.0 * (double)amplitude);
-				double wave4 = this.Host.l.a(-1.0, 1.0, Math.Cos((-this.flickerPhase + (z * 8.3545 + x * 2.2816)) / 5.0 / 3.1415926535897931) * 4.0 * (double)amplitude);
+				double wave1 = this.Host.l.a(-1.0, 1.0, Math.Sin((this.flickerPhase + (z * 5.9845 + x * 8.0564)) / 83.0 / Math.PI) * 4.0 * amplitude);
+				double wave2 = this.Host.l.a(-1.0, 1.0, Math.Cos((this.flickerPhase + (z * 2.2816 + x * 5.9845)) / 45.0 / Math.PI) * 4.0 * amplitude);
+				double wave3 = this.Host.l.a(-1.0, 1.0, Math.Sin((-this.flickerPhase + (z * 1.0564 + x * 3.3545)) / 8.0 / Math.PI) * 4.0 * amplitude);
+				double wave4 = this.Host.l.a(-1.0, 1.0, Math.Cos((-this.flickerPhase + (z * 8.3545 + x * 2.2816)) / 5.0 / Math.PI) * 4.0 * amplitude);
 				double level = 0.0;
 				if (steady)
 				{
@@ -190,15 +188,14 @@ namespace App.Resources
 				{
 					level = -1.0;
 				}
-				result = level;
+				return level;
 			}
 			else
 			{
 				// When A().DI is true there is no flicker. The 0 leaves 1 + Flicker at 1, so
 				// callers show their base level.
-				result = 0.0;
+				return 0.0;
 			}
-			return result;
 		}
 
 		internal void UpdateBrakeLamps()
@@ -364,8 +361,8 @@ namespace App.Resources
 					double fade = this.Host.l.a(0.0, 1.0, -(this.Host.l.Bi.ej.dO - 15.0 - 50.0) / 50.0);
 					// The float cast makes eE / 100 fractional, so eE = 50 gives 0.5. With Ef =
 					// 33700 and dO = 15 the level is 50. Higher dO subtracts and can go negative.
-					int leftLevel = Convert.ToInt32((this.Host.l.Bi.ej.Ef - 700.0) / 66000.0 * 100.0 - (this.Host.l.Bi.ej.dO - 15.0) / 2.0 * (double)((float)this.Host.l.Bi.eE / 100f));
-					int rightLevel = Convert.ToInt32((this.Host.l.Bi.ej.EG - 700.0) / 66000.0 * 100.0 - (this.Host.l.Bi.ej.dO - 15.0) / 2.0 * (double)((float)this.Host.l.Bi.eE / 100f));
+					int leftLevel = Convert.ToInt32((this.Host.l.Bi.ej.Ef - 700.0) / 66000.0 * 100.0 - (this.Host.l.Bi.ej.dO - 15.0) / 2.0 * (this.Host.l.Bi.eE / 100f));
+					int rightLevel = Convert.ToInt32((this.Host.l.Bi.ej.EG - 700.0) / 66000.0 * 100.0 - (this.Host.l.Bi.ej.dO - 15.0) / 2.0 * (this.Host.l.Bi.eE / 100f));
 					if (this.Host.O[leftMain][0].aV.D())
 					{
 						leftLevel = 100;
@@ -379,7 +376,7 @@ namespace App.Resources
 					else if (leftLevel < -2)
 					{
 						this.Host.l.A(this.Host, this.Host.O[leftMain][0], false, 0, 0.0, 0.0, 0.0, 0.0);
-						this.Host.l.A(this.Host, this.Host.O[leftReverse][0], true, Convert.ToInt32(this.Host.l.B(0.0, -30.0, (double)leftLevel) * 100.0 / 2.0), -3.5, 0.0, -10.5, 0.0);
+						this.Host.l.A(this.Host, this.Host.O[leftReverse][0], true, Convert.ToInt32(this.Host.l.B(0.0, -30.0, leftLevel) * 100.0 / 2.0), -3.5, 0.0, -10.5, 0.0);
 					}
 					else
 					{
@@ -394,7 +391,7 @@ namespace App.Resources
 					else if (rightLevel < -2)
 					{
 						this.Host.l.A(this.Host, this.Host.O[rightMain][0], false, 0, 0.0, 0.0, 0.0, 0.0);
-						this.Host.l.A(this.Host, this.Host.O[rightReverse][0], true, Convert.ToInt32(this.Host.l.B(0.0, -30.0, (double)rightLevel) * 100.0 / 2.0), 3.5, 0.0, -10.5, 0.0);
+						this.Host.l.A(this.Host, this.Host.O[rightReverse][0], true, Convert.ToInt32(this.Host.l.B(0.0, -30.0, rightLevel) * 100.0 / 2.0), 3.5, 0.0, -10.5, 0.0);
 					}
 					else
 					{
@@ -476,9 +473,9 @@ namespace App.Resources
 			}
 			else
 			{
-				this.distanceFactor = this.Host.l.A(Convert.ToDouble(this.Host.l.A(1.0, (32000.0 - this.Host.l.Bi.ej.dS + 200.0) / 32000.0, 0.0, 1.0, InterpolationMode.EaseOut)), this.distanceFactor, 0.3, 0.3);
+				this.distanceFactor = this.Host.l.A(this.Host.l.A(1.0, (32000.0 - this.Host.l.Bi.ej.dS + 200.0) / 32000.0, 0.0, 1.0, InterpolationMode.EaseOut), this.distanceFactor, 0.3, 0.3);
 			}
-			this.modeFactor = this.Host.l.A(Convert.ToDouble(this.Host.l.A(1.0, modeLevel, 0.0, 1.0, InterpolationMode.EaseOut)), this.modeFactor, 0.05, 0.05);
+			this.modeFactor = this.Host.l.A(this.Host.l.A(1.0, modeLevel, 0.0, 1.0, InterpolationMode.EaseOut), this.modeFactor, 0.05, 0.05);
 			// Worked example: distanceFactor 0.8, modeFactor 0.9 and ambientLevel 0.2 give 0.72 +
 			// 0.1 = 0.82.
 			this.brightness = this.distanceFactor * this.modeFactor + this.ambientLevel / 2.0;
@@ -847,14 +844,13 @@ namespace App.Resources
 				this.Host.l.A(this.Host, this.Host.O[EffectId.SideBeamLeft][0], false, offLevel, 0.0, 0.0, 0.0, 0.0);
 				this.Host.l.A(this.Host, this.Host.O[EffectId.SideBeamRight][0], false, offLevel, 0.0, 0.0, 0.0, 0.0);
 			}
-			double hazardMode = this.rawHazard;
 			// Exact comparisons: 0 leaves the hazard inactive, and 1 activates it unless dH is
 			// exactly 1. Any other value, such as 0.5, matches neither and stays inactive.
-			if (0.0.Equals(hazardMode))
+			if (this.rawHazard == 0.0)
 			{
 				hazardActive = 0;
 			}
-			else if (1.0.Equals(hazardMode))
+			else if (this.rawHazard == 1.0)
 			{
 				if (this.Host.l.Bi.ej.dH == 1.0)
 				{
@@ -1000,9 +996,9 @@ namespace App.Resources
 			// dh = 0 gives 1.0 and dh = 30 gives 0.5. From dh = 60 up, the factor is 0 or less,
 			// which turns the lamps off even when the aV.D() check is true.
 			double slowFactor = 1.0 - this.Host.l.Bi.ej.dh / 60.0;
-			this.tailLeftLevel = this.Host.l.A((double)this.Host.l.Bi.eE, this.tailLeftLevel, 0.01, 0.01);
-			this.tailCenterLevel = this.Host.l.A((double)this.Host.l.Bi.eE, this.tailCenterLevel, 0.01, 0.01);
-			this.tailRightLevel = this.Host.l.A((double)this.Host.l.Bi.eE, this.tailRightLevel, 0.01, 0.01);
+			this.tailLeftLevel = this.Host.l.A(this.Host.l.Bi.eE, this.tailLeftLevel, 0.01, 0.01);
+			this.tailCenterLevel = this.Host.l.A(this.Host.l.Bi.eE, this.tailCenterLevel, 0.01, 0.01);
+			this.tailRightLevel = this.Host.l.A(this.Host.l.Bi.eE, this.tailRightLevel, 0.01, 0.01);
 			// Multiplies raw beam values by the slowly smoothed eE level.
 			double leftLevel = this.tailLeftLevel * this.rawLeftBeam * slowFactor;
 			if (this.Host.O[EffectId.TailLampLeft][0].aV.D() && slowFactor > 0.0)
@@ -1149,9 +1145,9 @@ namespace App.Resources
 				{
 					// |dz| / 200 goes through a(0, 100, ...) and is scaled by the fractional eE /
 					// 100. dz = 200 with eE = 100 feeds 1.0 and 1.0, giving 100.
-					leftLevel = Convert.ToInt32(Math.Round(this.Host.l.a(0.0, 100.0, Math.Abs(this.Host.l.Bi.ej.dz / 200.0)) * ((float)this.Host.l.Bi.eE / 100f) * 100.0));
-					centerLevel = Convert.ToInt32(Math.Round(this.Host.l.a(0.0, 100.0, Math.Abs(this.Host.l.Bi.ej.Ea / 400.0)) * ((float)this.Host.l.Bi.eE / 100f) * 100.0));
-					rightLevel = Convert.ToInt32(Math.Round(this.Host.l.a(0.0, 100.0, Math.Abs(this.Host.l.Bi.ej.EA / 200.0)) * ((float)this.Host.l.Bi.eE / 100f) * 100.0));
+					leftLevel = Convert.ToInt32(Math.Round(this.Host.l.a(0.0, 100.0, Math.Abs(this.Host.l.Bi.ej.dz / 200.0)) * (this.Host.l.Bi.eE / 100f) * 100.0));
+					centerLevel = Convert.ToInt32(Math.Round(this.Host.l.a(0.0, 100.0, Math.Abs(this.Host.l.Bi.ej.Ea / 400.0)) * (this.Host.l.Bi.eE / 100f) * 100.0));
+					rightLevel = Convert.ToInt32(Math.Round(this.Host.l.a(0.0, 100.0, Math.Abs(this.Host.l.Bi.ej.EA / 200.0)) * (this.Host.l.Bi.eE / 100f) * 100.0));
 				}
 				else
 				{
