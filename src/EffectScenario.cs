@@ -781,7 +781,7 @@ namespace App.Resources
                 // Effect100 is built from the first Effect99 entry registered just above. This
                 // line must stay after that registration, because indexing O before the key exists
                 // throws KeyNotFoundException.
-                n.A(EffectId.Effect100, (EffectData)(object)O[EffectId.Effect99][0].Clone());
+                n.A(EffectId.Effect100, (EffectData)O[EffectId.Effect99][0].Clone());
             }
             if (!O.ContainsKey(EffectId.Effect115))
             {
@@ -826,7 +826,7 @@ namespace App.Resources
                     T = 20
                 });
                 // Reads the Effect125 entry registered just above, so it must follow that call.
-                n.A(EffectId.Effect126, (EffectData)(object)O[EffectId.Effect125][0].Clone());
+                n.A(EffectId.Effect126, (EffectData)O[EffectId.Effect125][0].Clone());
                 n.A(new EffectDefinition
                 {
                     q = EffectId.Effect129,
@@ -835,7 +835,7 @@ namespace App.Resources
                 });
                 // Depends on the Effect129 registration directly before it; the two must stay in
                 // this order.
-                n.A(EffectId.Effect130, (EffectData)(object)O[EffectId.Effect129][0].Clone());
+                n.A(EffectId.Effect130, (EffectData)O[EffectId.Effect129][0].Clone());
             }
             if (!O.ContainsKey(EffectId.Effect81))
             {
@@ -1057,7 +1057,7 @@ namespace App.Resources
                     U = 1f
                 });
                 // Depends on the Effect169 registration directly before it.
-                n.A(EffectId.Effect170, (EffectData)(object)O[EffectId.Effect169][0].Clone());
+                n.A(EffectId.Effect170, (EffectData)O[EffectId.Effect169][0].Clone());
             }
             if (!O.ContainsKey(EffectId.Effect177))
             {
@@ -1372,9 +1372,9 @@ namespace App.Resources
                 });
                 // Effect18, Effect19 and Effect20 are each built from a separate Clone call on the
                 // Effect17 entry registered just above, so these lines must follow it.
-                n.A(EffectId.Effect18, (EffectData)(object)O[EffectId.Effect17][0].Clone());
-                n.A(EffectId.Effect19, (EffectData)(object)O[EffectId.Effect17][0].Clone());
-                n.A(EffectId.Effect20, (EffectData)(object)O[EffectId.Effect17][0].Clone());
+                n.A(EffectId.Effect18, (EffectData)O[EffectId.Effect17][0].Clone());
+                n.A(EffectId.Effect19, (EffectData)O[EffectId.Effect17][0].Clone());
+                n.A(EffectId.Effect20, (EffectData)O[EffectId.Effect17][0].Clone());
                 n.A(new EffectDefinition
                 {
                     q = EffectId.Effect21,
@@ -1397,7 +1397,7 @@ namespace App.Resources
                     T = 10
                 });
                 // Depends on the Effect28 registration at the top of this batch.
-                n.A(EffectId.Effect30, (EffectData)(object)O[EffectId.Effect28][0].Clone());
+                n.A(EffectId.Effect30, (EffectData)O[EffectId.Effect28][0].Clone());
             }
             if (!O.ContainsKey(EffectId.Effect37))
             {
