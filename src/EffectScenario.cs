@@ -16,7 +16,7 @@ namespace App.Resources
     /// </summary>
     public class EffectScenario : LightingTarget
     {
-        internal LightingController effectHost;
+        internal LightingController controller;
 
         public EffectScenario(ScenarioOptions options, ScenarioContext context) : base(options, context)
         {
@@ -78,10 +78,10 @@ namespace App.Resources
 
         public override bool Initialize(Assembly assembly = null)
         {
-            // LoadEffects reads effectHost.LampKey and the scheduled delegate calls effectHost, so
+            // LoadEffects reads controller.LampKey and the scheduled delegate calls controller, so
             // it is created here before base.Initialize rather than after. The method returns true
             // in every case.
-            effectHost = new LightingController(this, L);
+            controller = new LightingController(this, L);
             base.Initialize(M);
             return true;
         }
@@ -97,7 +97,8 @@ namespace App.Resources
                 // The first seven groups use Mode4 with Tier16. From the group built before the
                 // GetString71 group onward, the same bM values repeat with Mode10 and Tier17, and
                 // each of those shares the last bQ entry with its counterpart here. This group's
-                // bm, GetString30, is searched for by OnToggleChangedB, C and D.
+                // bm, GetString30, is searched for by OnCenterBeamToggleChanged,
+                // OnHeadlightSourceToggleChanged and OnCenterSourceToggleChanged.
                 group = new EffectGroup(this)
                 {
                     bM = Strings.StringPool.GetString29(),
@@ -112,10 +113,10 @@ namespace App.Resources
                 {
                     new EffectOption(this)
                     {
-                        // bd hooks this toggle to OnToggleChangedA. Its BZ, GetString34, is the
-                        // text the other three handlers search for, so changing it means changing
-                        // them too. All four linked toggles share Bw GetString33, Kind1, Scope2
-                        // and BX GetString35.
+                        // bd hooks this toggle to OnHeadlightToggleChanged. Its BZ, GetString34, is
+                        // the text the other three handlers search for, so changing it means
+                        // changing them too. All four linked toggles share Bw GetString33, Kind1,
+                        // Scope2 and BX GetString35.
                         Bw = Strings.StringPool.GetString33(),
                         BZ = Strings.StringPool.GetString34(),
                         BoolValue = true,
@@ -124,7 +125,7 @@ namespace App.Resources
                         Bz = EffectOption.OptionScope.Scope2,
                         BX = Strings.StringPool.GetString35(),
                         Bu = new List<EffectId> { EffectId.Effect137, EffectId.Effect138, EffectId.Effect139, EffectId.Effect142, EffectId.Effect143, EffectId.Effect144 },
-                        bd = OnToggleChangedA
+                        bd = OnHeadlightToggleChanged
                     },
                     new EffectOption(this)
                     {
@@ -205,7 +206,8 @@ namespace App.Resources
                 groups.Add(group);
 
                 // This group's bm, GetString51, together with the toggle BZ GetString54, is
-                // searched for by OnToggleChangedA, C and D.
+                // searched for by OnHeadlightToggleChanged,
+                // OnHeadlightSourceToggleChanged and OnCenterSourceToggleChanged.
                 group = new EffectGroup(this)
                 {
                     bM = Strings.StringPool.GetString50(),
@@ -220,8 +222,8 @@ namespace App.Resources
                 {
                     new EffectOption(this)
                     {
-                        // bd hooks this toggle to OnToggleChangedB; its BZ, GetString54, is a
-                        // lookup key in the other handlers.
+                        // bd hooks this toggle to OnCenterBeamToggleChanged; its BZ,
+                        // GetString54, is a lookup key in the other handlers.
                         Bw = Strings.StringPool.GetString33(),
                         BZ = Strings.StringPool.GetString54(),
                         BoolValue = true,
@@ -230,7 +232,7 @@ namespace App.Resources
                         Bz = EffectOption.OptionScope.Scope2,
                         BX = Strings.StringPool.GetString35(),
                         Bu = new List<EffectId> { EffectId.Effect151, EffectId.Effect153 },
-                        bd = OnToggleChangedB
+                        bd = OnCenterBeamToggleChanged
                     },
                     new EffectOption(this)
                     {
@@ -295,7 +297,8 @@ namespace App.Resources
                 groups.Add(group);
 
                 // This group's bm, GetString71, together with the toggle BZ GetString73, is
-                // searched for by OnToggleChangedA, B and D.
+                // searched for by OnHeadlightToggleChanged,
+                // OnCenterBeamToggleChanged and OnCenterSourceToggleChanged.
                 group = new EffectGroup(this)
                 {
                     bM = Strings.StringPool.GetString29(),
@@ -310,8 +313,8 @@ namespace App.Resources
                 {
                     new EffectOption(this)
                     {
-                        // bd hooks this toggle to OnToggleChangedC; its BZ, GetString73, is a
-                        // lookup key in the other handlers.
+                        // bd hooks this toggle to OnHeadlightSourceToggleChanged; its BZ,
+                        // GetString73, is a lookup key in the other handlers.
                         Bw = Strings.StringPool.GetString33(),
                         BZ = Strings.StringPool.GetString73(),
                         BoolValue = true,
@@ -320,7 +323,7 @@ namespace App.Resources
                         Bz = EffectOption.OptionScope.Scope2,
                         BX = Strings.StringPool.GetString35(),
                         Bu = new List<EffectId> { EffectId.Effect208, EffectId.Effect209, EffectId.Effect211, EffectId.Effect212 },
-                        bd = OnToggleChangedC
+                        bd = OnHeadlightSourceToggleChanged
                     }
                 };
                 groups.Add(group);
@@ -350,7 +353,8 @@ namespace App.Resources
                 groups.Add(group);
 
                 // This group's bm, GetString78, together with the toggle BZ GetString80, is
-                // searched for by OnToggleChangedA, B and C.
+                // searched for by OnHeadlightToggleChanged,
+                // OnCenterBeamToggleChanged and OnHeadlightSourceToggleChanged.
                 group = new EffectGroup(this)
                 {
                     bM = Strings.StringPool.GetString50(),
@@ -365,8 +369,8 @@ namespace App.Resources
                 {
                     new EffectOption(this)
                     {
-                        // bd hooks this toggle to OnToggleChangedD; its BZ, GetString80, is a
-                        // lookup key in the other handlers.
+                        // bd hooks this toggle to OnCenterSourceToggleChanged; its BZ,
+                        // GetString80, is a lookup key in the other handlers.
                         Bw = Strings.StringPool.GetString33(),
                         BZ = Strings.StringPool.GetString80(),
                         BoolValue = true,
@@ -375,7 +379,7 @@ namespace App.Resources
                         Bz = EffectOption.OptionScope.Scope2,
                         BX = Strings.StringPool.GetString35(),
                         Bu = new List<EffectId> { EffectId.Effect214, EffectId.Effect215, EffectId.Effect217, EffectId.Effect218 },
-                        bd = OnToggleChangedD
+                        bd = OnCenterSourceToggleChanged
                     }
                 };
                 groups.Add(group);
@@ -749,7 +753,7 @@ namespace App.Resources
         public override void LoadEffects()
         {
             Console.WriteLine(Strings.StringPool.GetString143());
-            I = F.IndexOf(Paths.a(l.A().DM, Paths.A(effectHost.LampKey, Strings.StringPool.GetString144())).ToLower());
+            I = F.IndexOf(Paths.a(l.A().DM, Paths.A(controller.LampKey, Strings.StringPool.GetString144())).ToLower());
             // On a match, the three all-zero keyframes from the constructor are replaced by two
             // keyframes. These go from the origin at 0 to Y = 0.35 at 1. Without a match, G keeps
             // the constructor's keyframes.
@@ -1477,24 +1481,24 @@ namespace App.Resources
             // while l.Bo is true, and always after those two calls.
             A(delegate
             {
-                effectHost.Refresh();
-                effectHost.AdjustThrottle();
+                controller.Refresh();
+                controller.AdjustThrottle();
                 if (l.Bo)
                 {
-                    effectHost.UpdateHeadlights();
-                    effectHost.UpdateBrakeLamps();
-                    effectHost.UpdateCabinLights();
-                    effectHost.UpdateFogLamps();
-                    effectHost.UpdateTailLamps();
-                    effectHost.UpdateTurnSignals();
-                    effectHost.UpdateDoorLamps();
-                    effectHost.UpdateMarkerLights();
-                    effectHost.UpdateBeacons();
-                    effectHost.UpdateSparkPlume();
-                    effectHost.UpdateSideRails();
-                    effectHost.UpdateCabinGlow();
-                    effectHost.UpdateSlidingLamps();
-                    effectHost.UpdateSmokeStacks();
+                    controller.UpdateHeadlights();
+                    controller.UpdateBrakeLamps();
+                    controller.UpdateCabinLights();
+                    controller.UpdateFogLamps();
+                    controller.UpdateTailLamps();
+                    controller.UpdateTurnSignals();
+                    controller.UpdateDoorLamps();
+                    controller.UpdateMarkerLights();
+                    controller.UpdateBeacons();
+                    controller.UpdateSparkPlume();
+                    controller.UpdateSideRails();
+                    controller.UpdateCabinGlow();
+                    controller.UpdateSlidingLamps();
+                    controller.UpdateSmokeStacks();
                 }
             });
         }
@@ -1610,76 +1614,76 @@ namespace App.Resources
         /// the four handlers writes every linked toggle except its own, so after any one changes,
         /// all four hold the same value.
         /// </summary>
-        private void OnToggleChangedA(EffectGroup group, EffectOption option, object value)
+        private void OnHeadlightToggleChanged(EffectGroup group, EffectOption option, object value)
         {
             // Find returns null when no group has this bm or no option has this BZ, and the
             // chained call then throws. The bm and BZ texts here must stay identical to the ones
             // assigned in BuildLayout. The search runs over m as left by BuildLayout, which is the
             // list returned from l.A.
-            EffectOption o = m.Find(g => g.bm == Strings.StringPool.GetString71()).bo.Find(x => x.BZ == Strings.StringPool.GetString73());
+            EffectOption headlightSourceToggle = m.Find(g => g.bm == Strings.StringPool.GetString71()).bo.Find(x => x.BZ == Strings.StringPool.GetString73());
             // value is unboxed as bool, so the option must only report a boxed bool; any other
             // type throws InvalidCastException.
-            o.BoolValue = (bool)value;
+            headlightSourceToggle.BoolValue = (bool)value;
             // Both the stored value and the checkbox are set, so the kept setting and the visible
             // state agree. bA must already exist on every linked option, or this line throws.
-            o.bA.IsChecked = (bool)value;
-            EffectOption g2 = m.Find(g => g.bm == Strings.StringPool.GetString78()).bo.Find(x => x.BZ == Strings.StringPool.GetString80());
-            g2.BoolValue = (bool)value;
-            g2.bA.IsChecked = (bool)value;
-            EffectOption g3 = m.Find(g => g.bm == Strings.StringPool.GetString51()).bo.Find(x => x.BZ == Strings.StringPool.GetString54());
-            g3.BoolValue = (bool)value;
-            g3.bA.IsChecked = (bool)value;
+            headlightSourceToggle.bA.IsChecked = (bool)value;
+            EffectOption centerSourceToggle = m.Find(g => g.bm == Strings.StringPool.GetString78()).bo.Find(x => x.BZ == Strings.StringPool.GetString80());
+            centerSourceToggle.BoolValue = (bool)value;
+            centerSourceToggle.bA.IsChecked = (bool)value;
+            EffectOption centerBeamToggle = m.Find(g => g.bm == Strings.StringPool.GetString51()).bo.Find(x => x.BZ == Strings.StringPool.GetString54());
+            centerBeamToggle.BoolValue = (bool)value;
+            centerBeamToggle.bA.IsChecked = (bool)value;
         }
 
         /// <summary>
         /// Handler for the toggle in group bm GetString51 with BZ GetString54. It mirrors the value
         /// to GetString71/GetString73, GetString78/GetString80 and GetString30/GetString34.
         /// </summary>
-        private void OnToggleChangedB(EffectGroup group, EffectOption option, object value)
+        private void OnCenterBeamToggleChanged(EffectGroup group, EffectOption option, object value)
         {
-            EffectOption o = m.Find(g => g.bm == Strings.StringPool.GetString71()).bo.Find(x => x.BZ == Strings.StringPool.GetString73());
-            o.BoolValue = (bool)value;
-            o.bA.IsChecked = (bool)value;
-            EffectOption g2 = m.Find(g => g.bm == Strings.StringPool.GetString78()).bo.Find(x => x.BZ == Strings.StringPool.GetString80());
-            g2.BoolValue = (bool)value;
-            g2.bA.IsChecked = (bool)value;
-            EffectOption g3 = m.Find(g => g.bm == Strings.StringPool.GetString30()).bo.Find(x => x.BZ == Strings.StringPool.GetString34());
-            g3.BoolValue = (bool)value;
-            g3.bA.IsChecked = (bool)value;
+            EffectOption headlightSourceToggle = m.Find(g => g.bm == Strings.StringPool.GetString71()).bo.Find(x => x.BZ == Strings.StringPool.GetString73());
+            headlightSourceToggle.BoolValue = (bool)value;
+            headlightSourceToggle.bA.IsChecked = (bool)value;
+            EffectOption centerSourceToggle = m.Find(g => g.bm == Strings.StringPool.GetString78()).bo.Find(x => x.BZ == Strings.StringPool.GetString80());
+            centerSourceToggle.BoolValue = (bool)value;
+            centerSourceToggle.bA.IsChecked = (bool)value;
+            EffectOption headlightToggle = m.Find(g => g.bm == Strings.StringPool.GetString30()).bo.Find(x => x.BZ == Strings.StringPool.GetString34());
+            headlightToggle.BoolValue = (bool)value;
+            headlightToggle.bA.IsChecked = (bool)value;
         }
 
         /// <summary>
         /// Handler for the toggle in group bm GetString71 with BZ GetString73. It mirrors the value
         /// to GetString30/GetString34, GetString78/GetString80 and GetString51/GetString54.
         /// </summary>
-        private void OnToggleChangedC(EffectGroup group, EffectOption option, object value)
+        private void OnHeadlightSourceToggleChanged(EffectGroup group, EffectOption option, object value)
         {
-            EffectOption o = m.Find(g => g.bm == Strings.StringPool.GetString30()).bo.Find(x => x.BZ == Strings.StringPool.GetString34());
-            o.BoolValue = (bool)value;
-            o.bA.IsChecked = (bool)value;
-            EffectOption g2 = m.Find(g => g.bm == Strings.StringPool.GetString78()).bo.Find(x => x.BZ == Strings.StringPool.GetString80());
-            g2.BoolValue = (bool)value;
-            g2.bA.IsChecked = (bool)value;
-            EffectOption g3 = m.Find(g => g.bm == Strings.StringPool.GetString51()).bo.Find(x => x.BZ == Strings.StringPool.GetString54());
-            g3.BoolValue = (bool)value;
-            g3.bA.IsChecked = (bool)value;
+            EffectOption headlightToggle = m.Find(g => g.bm == Strings.StringPool.GetString30()).bo.Find(x => x.BZ == Strings.StringPool.GetString34());
+            headlightToggle.BoolValue = (bool)value;
+            headlightToggle.bA.IsChecked = (bool)value;
+            EffectOption centerSourceToggle = m.Find(g => g.bm == Strings.StringPool.GetString78()).bo.Find(x => x.BZ == Strings.StringPool.GetString80());
+            centerSourceToggle.BoolValue = (bool)value;
+            centerSourceToggle.bA.IsChecked = (bool)value;
+            EffectOption centerBeamToggle = m.Find(g => g.bm == Strings.StringPool.GetString51()).bo.Find(x => x.BZ == Strings.StringPool.GetString54());
+            centerBeamToggle.BoolValue = (bool)value;
+            centerBeamToggle.bA.IsChecked = (bool)value;
         }
 
         /// <summary>
         /// Handler for the toggle in group bm GetString78 with BZ GetString80. It mirrors the value
         /// to GetString30/GetString34, GetString51/GetString54 and GetString71/GetString73.
         /// </summary>
-        private void OnToggleChangedD(EffectGroup group, EffectOption option, object value)
+        private void OnCenterSourceToggleChanged(EffectGroup group, EffectOption option, object value)
         {
-            EffectOption o = m.Find(g => g.bm == Strings.StringPool.GetString30()).bo.Find(x => x.BZ == Strings.StringPool.GetString34());
-            o.BoolValue = (bool)value;
-            o.bA.IsChecked = (bool)value;
-            EffectOption g2 = m.Find(g => g.bm == Strings.StringPool.GetString51()).bo.Find(x => x.BZ == Strings.StringPool.GetString54());
-            g2.BoolValue = (bool)value;
-            g2.bA.IsChecked = (bool)value;
-            EffectOption g3 = m.Find(g => g.bm == Strings.StringPool.GetString71()).bo.Find(x => x.BZ == Strings.StringPool.GetString73());
-            g3.BoolValue = (bool)value;
-            g3.bA.IsChecked = (bool)value;
+            EffectOption headlightToggle = m.Find(g => g.bm == Strings.StringPool.GetString30()).bo.Find(x => x.BZ == Strings.StringPool.GetString34());
+            headlightToggle.BoolValue = (bool)value;
+            headlightToggle.bA.IsChecked = (bool)value;
+            EffectOption centerBeamToggle = m.Find(g => g.bm == Strings.StringPool.GetString51()).bo.Find(x => x.BZ == Strings.StringPool.GetString54());
+            centerBeamToggle.BoolValue = (bool)value;
+            centerBeamToggle.bA.IsChecked = (bool)value;
+            EffectOption headlightSourceToggle = m.Find(g => g.bm == Strings.StringPool.GetString71()).bo.Find(x => x.BZ == Strings.StringPool.GetString73());
+            headlightSourceToggle.BoolValue = (bool)value;
+            headlightSourceToggle.bA.IsChecked = (bool)value;
         }
 
         /// <summary>
