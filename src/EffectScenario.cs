@@ -739,9 +739,9 @@ namespace App.Resources
 
             // m is replaced by the list returned from l.A, and b takes the returned flag. The
             // toggle handlers search this returned list, not the local one built above.
-            KeyValuePair<bool, List<EffectGroup>> keyValuePair = l.A(B, m);
-            b = keyValuePair.Key;
-            m = keyValuePair.Value;
+            KeyValuePair<bool, List<EffectGroup>> saved = l.A(B, m);
+            b = saved.Key;
+            m = saved.Value;
             Console.WriteLine(Strings.StringPool.GetString142());
         }
 
@@ -1521,86 +1521,78 @@ namespace App.Resources
             // The base class handles its own files before this class touches the mod folders.
             base.SyncFiles(enabled);
             // FindAll with IsSupported keeps only mods whose lz is listed in N.
-            List<ModRegistry.ModEntry> list = l.Bj.ek.FindAll(IsSupported);
-            using (List<ModRegistry.ModEntry>.Enumerator enumerator = list.GetEnumerator())
+            foreach (ModRegistry.ModEntry mod in l.Bj.ek.FindAll(IsSupported))
             {
-                while (enumerator.MoveNext())
+                // A mod for which mod.I() is false is skipped entirely.
+                if (mod.I())
                 {
-                    ModRegistry.ModEntry mod = enumerator.Current;
-                    // A mod for which mod.I() is false is skipped entirely.
-                    if (mod.I())
+                    // The same eleven file names are processed for every mod that passes the
+                    // checks above.
+                    string[] fileNames = new[]
                     {
-                        // The same eleven file names are processed for every mod that passes the
-                        // checks above.
-                        string[] array = new[]
+                        Strings.StringPool.GetString250(),
+                        Strings.StringPool.GetString251(),
+                        Strings.StringPool.GetString252(),
+                        Strings.StringPool.GetString253(),
+                        Strings.StringPool.GetString254(),
+                        Strings.StringPool.GetString255(),
+                        Strings.StringPool.GetString256(),
+                        Strings.StringPool.GetString257(),
+                        Strings.StringPool.GetString258(),
+                        Strings.StringPool.GetString259(),
+                        Strings.StringPool.GetString260()
+                    };
+                    foreach (string fileName in fileNames)
+                    {
+                        // mod.E() and the file name are joined by plain concatenation with a
+                        // pooled string, so that string must supply any separator.
+                        string path = mod.E() + Strings.StringPool.GetString261() + fileName;
+                        // Each file ends in one of three ways. If enabled and the file is
+                        // missing, it is written. If disabled, it is deleted when present. If
+                        // enabled and the file already exists, it is left alone and only
+                        // logged, so an existing file is never overwritten.
+                        if (!File.Exists(path) && enabled)
                         {
-                            Strings.StringPool.GetString250(),
-                            Strings.StringPool.GetString251(),
-                            Strings.StringPool.GetString252(),
-                            Strings.StringPool.GetString253(),
-                            Strings.StringPool.GetString254(),
-                            Strings.StringPool.GetString255(),
-                            Strings.StringPool.GetString256(),
-                            Strings.StringPool.GetString257(),
-                            Strings.StringPool.GetString258(),
-                            Strings.StringPool.GetString259(),
-                            Strings.StringPool.GetString260()
-                        };
-                        for (int i = 0; i < array.Length; i++)
+                            try
+                            {
+                                // The text is fetched through l.A from M with a key built from
+                                // mod.a(), so M must already be set by CaptureAssembly.
+                                string contents = l.A(M, Strings.StringPool.GetString262() + mod.a() + Strings.StringPool.GetString263());
+                                // UTF8Encoding(false) writes the file without a byte order
+                                // mark.
+                                File.WriteAllText(path, contents, new UTF8Encoding(false));
+                                Console.WriteLine(Strings.StringPool.GetString264() + fileName + Strings.StringPool.GetString265() + mod.A());
+                            }
+                            catch (Exception ex)
+                            {
+                                // A failure is only logged; the loop carries on with the next
+                                // file and the next mod.
+                                Console.WriteLine(Strings.StringPool.GetString266() + fileName + Strings.StringPool.GetString267() + mod.A() + Strings.StringPool.GetString268() + ex.Message);
+                            }
+                        }
+                        else if (!enabled)
                         {
-                            string fileName = array[i];
-                            // mod.E() and the file name are joined by plain concatenation with a
-                            // pooled string, so that string must supply any separator.
-                            string text = mod.E() + Strings.StringPool.GetString261() + fileName;
-                            // Each file ends in one of three ways. If enabled and the file is
-                            // missing, it is written. If disabled, it is deleted when present. If
-                            // enabled and the file already exists, it is left alone and only
-                            // logged, so an existing file is never overwritten. The single &
-                            // evaluates both operands, which has no side effect here.
-                            if (!File.Exists(text) & enabled)
+                            try
                             {
-                                try
+                                // Checking first keeps the call off missing files. File.Delete
+                                // itself does not throw for a missing file, so errors reaching
+                                // the catch come from other causes such as a locked file or
+                                // missing rights.
+                                if (File.Exists(path))
                                 {
-                                    // The text is fetched through l.A from M with a key built from
-                                    // mod.a(), so M must already be set by CaptureAssembly.
-                                    string contents = l.A(M, Strings.StringPool.GetString262() + mod.a() + Strings.StringPool.GetString263());
-                                    // UTF8Encoding(false) writes the file without a byte order
-                                    // mark.
-                                    File.WriteAllText(text, contents, new UTF8Encoding(false));
-                                    Console.WriteLine(Strings.StringPool.GetString264() + fileName + Strings.StringPool.GetString265() + mod.A());
-                                }
-                                catch (Exception ex)
-                                {
-                                    // A failure is only logged; the loop carries on with the next
-                                    // file and the next mod.
-                                    Console.WriteLine(Strings.StringPool.GetString266() + fileName + Strings.StringPool.GetString267() + mod.A() + Strings.StringPool.GetString268() + ex.Message);
+                                    File.Delete(path);
                                 }
                             }
-                            else if (!enabled)
+                            catch (Exception ex)
                             {
-                                try
-                                {
-                                    // Checking first keeps the call off missing files. File.Delete
-                                    // itself does not throw for a missing file, so errors reaching
-                                    // the catch come from other causes such as a locked file or
-                                    // missing rights.
-                                    bool flag = File.Exists(text);
-                                    if (flag)
-                                    {
-                                        File.Delete(text);
-                                    }
-                                }
-                                catch (Exception ex2)
-                                {
-                                    Console.WriteLine(Strings.StringPool.GetString269() + fileName + Strings.StringPool.GetString267() + mod.A() + Strings.StringPool.GetString268() + ex2.Message);
-                                }
+                                Console.WriteLine(Strings.StringPool.GetString269() + fileName + Strings.StringPool.GetString267() + mod.A() + Strings.StringPool.GetString268() + ex.Message);
                             }
-                            else
-                            {
-                                // Enabled, and the file already exists: it stays as it is and only
-                                // a log line is written.
-                                Console.WriteLine(Strings.StringPool.GetString270() + fileName + Strings.StringPool.GetString271() + mod.A());
-                            }
+                        }
+                        else
+                        {
+                            // Enabled, and the file already exists: it stays as it is and only
+                            // a log line is written.
+                            Console.WriteLine(Strings.StringPool.GetString270() + fileName + Strings.StringPool.GetString271() + mod.A());
                         }
                     }
                 }
