@@ -94,9 +94,9 @@ namespace App.Resources
                 List<EffectGroup> groups = new List<EffectGroup>();
                 EffectGroup group;
 
-                // The first seven groups use Mode4 with Tier16. From the group built before the
-                // GetString71 group onward, the same bM values repeat with Mode10 and Tier17, and
-                // each of those shares the last bQ entry with its counterpart here. This group's
+                // The first eight groups use Mode4 with Tier16. From the GetString71 group onward,
+                // the next eight repeat the same bM values with Mode10 and Tier17, and each of
+                // those shares the last bQ entry with its counterpart here. This group's
                 // bm, GetString30, is searched for by OnCenterBeamToggleChanged,
                 // OnHeadlightSourceToggleChanged and OnCenterSourceToggleChanged.
                 group = new EffectGroup(this)
