@@ -359,7 +359,7 @@ namespace App.Resources
 					}
 					// (65 - dO) / 50: dO = 15 gives 1.0 and dO = 40 gives 0.5.
 					double fade = this.Host.l.a(0.0, 1.0, -(this.Host.l.Bi.ej.dO - 15.0 - 50.0) / 50.0);
-					// The float cast makes eE / 100 fractional, so eE = 50 gives 0.5. With Ef =
+					// The float divisor makes eE / 100 fractional, so eE = 50 gives 0.5. With Ef =
 					// 33700 and dO = 15 the level is 50. Higher dO subtracts and can go negative.
 					int leftLevel = Convert.ToInt32((this.Host.l.Bi.ej.Ef - 700.0) / 66000.0 * 100.0 - (this.Host.l.Bi.ej.dO - 15.0) / 2.0 * (this.Host.l.Bi.eE / 100f));
 					int rightLevel = Convert.ToInt32((this.Host.l.Bi.ej.EG - 700.0) / 66000.0 * 100.0 - (this.Host.l.Bi.ej.dO - 15.0) / 2.0 * (this.Host.l.Bi.eE / 100f));
